@@ -555,10 +555,13 @@ namespace ImageGrabberII {
         }
 
         private void pasteToolStripMenuItem_Click(object sender, EventArgs e) {
-            // Removing first shifts later indices down by one, so when the selection is below the
-            // cut item the item lands one slot further down than the highlighted row.
+            // Removing first shifts later indices down by one, so a selection below the cut item
+            // moves up with them and the item lands in front of the highlighted row.
             ThumbInfo i = (ThumbInfo) mInfo[mCutIndex];
             mInfo.RemoveAt(mCutIndex);
+            if (mCutIndex < mSelection) {
+                mSelection--;
+            }
             mInfo.Insert(mSelection, i);
             mCutIndex = -1;
             mSelection = -1;

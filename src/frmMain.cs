@@ -213,7 +213,21 @@ namespace ImageGrabberII
 			thumbnailCtrl1.Clear();
 			mGraph = new VMRGraph(Filename);
 
-			vidMain.Graph = mGraph;
+			try
+			{
+				vidMain.Graph = mGraph;
+			}
+			catch(Exception ex)
+			{
+				// A file the graph cannot render leaves no graph behind.
+				vidMain.Graph = null;
+				mGraph = null;
+				if(!SuppressErrors)
+				{
+					System.Windows.Forms.MessageBox.Show(ex.Message,"Error");
+				}
+				return false;
+			}
 			if(GeneralSettings.PlayMoviesWhenOpened)
 			{
 				mGraph.Run();
@@ -254,9 +268,42 @@ namespace ImageGrabberII
 			return true;
 		}
 
+		/// <summary>
+		/// Opens a DVD's main title: the largest VOB file in the chosen folder's VIDEO_TS folder, or in
+		/// the chosen folder itself
+		/// </summary>
+		/// <returns>Sucess</returns>
 		public bool OpenDVD()
 		{
-			return true;
+			if(dlgFolder.ShowDialog() != DialogResult.OK)
+			{
+				return false;
+			}
+			string Folder = dlgFolder.SelectedPath;
+			if(Directory.Exists(Path.Combine(Folder,"VIDEO_TS")))
+			{
+				Folder = Path.Combine(Folder,"VIDEO_TS");
+			}
+			FileInfo Title = null;
+			foreach(FileInfo Vob in new DirectoryInfo(Folder).GetFiles("*.VOB"))
+			{
+				if(Title == null || Vob.Length > Title.Length)
+				{
+					Title = Vob;
+				}
+			}
+			if(Title == null)
+			{
+				System.Windows.Forms.MessageBox.Show("No DVD title (.VOB files) found in "+Folder,"Open DVD");
+				return false;
+			}
+			CloseMovie();
+			// A movie the user kept open on the prompt stays.
+			if(mGraph != null)
+			{
+				return false;
+			}
+			return OpenMovie(Title.FullName);
 		}
 		
 		/// <summary>
@@ -1097,7 +1144,11 @@ namespace ImageGrabberII
 				FileInfo fInfo = new FileInfo(dlgOpen.FileName);
 				GeneralSettings.OpenFile = fInfo.DirectoryName;
 				CloseMovie();
-				OpenMovie(dlgOpen.FileName);
+				// A movie the user kept open on the prompt stays, with its frames.
+				if(mGraph == null)
+				{
+					OpenMovie(dlgOpen.FileName);
+				}
 			}
 		}
 
