@@ -198,9 +198,9 @@ namespace ImageGrabberII
                 return;
             }
 
-            // Position is not polled while paused or unbuilt, so mCurrentPos stays at the last
-            // value seen while running or stopped.
-            if (mGraph.State == GraphState.UNBUILT || mGraph.State == GraphState.PAUSED)
+            // Position is not polled while unbuilt. It is while paused, so steps and seeks move the
+            // slider and the time label.
+            if (mGraph.State == GraphState.UNBUILT)
             {
                 return;
             }

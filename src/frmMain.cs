@@ -272,7 +272,7 @@ namespace ImageGrabberII
 		/// Opens a DVD's main title: the largest VOB file in the chosen folder's VIDEO_TS folder, or in
 		/// the chosen folder itself
 		/// </summary>
-		/// <returns>Sucess</returns>
+		/// <returns>True if a movie was opened</returns>
 		public bool OpenDVD()
 		{
 			if(dlgFolder.ShowDialog() != DialogResult.OK)
@@ -733,7 +733,7 @@ namespace ImageGrabberII
             | System.Windows.Forms.ToolStripStatusLabelBorderSides.Bottom)));
             this.lblCount.BorderStyle = System.Windows.Forms.Border3DStyle.SunkenOuter;
             this.lblCount.Name = "lblCount";
-            this.lblCount.Size = new System.Drawing.Size(55, 17);
+            this.lblCount.Size = new System.Drawing.Size(80, 17);
             this.lblCount.Text = "Count: 0";
             this.lblCount.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 

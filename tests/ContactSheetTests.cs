@@ -11,25 +11,6 @@ namespace ImageGrabberII.Tests
     public class ContactSheetTests
     {
         /// <summary>
-        /// Answers the next file dialog with file, as typing it and clicking Save would (Mono's dialog form).
-        /// </summary>
-        private static void AnswerFileDialog(string file)
-        {
-            Dialogs.WhenShown("DialogForm", f =>
-            {
-                foreach (Control c in f.Controls)
-                {
-                    ComboBox box = c as ComboBox;
-                    if (box != null && box.DropDownStyle == ComboBoxStyle.DropDown)
-                    {
-                        box.Text = file;
-                    }
-                }
-                ((IButtonControl)f.AcceptButton).PerformClick();
-            });
-        }
-
-        /// <summary>
         /// Sets 3 columns, autofit and details at the bottom right, then clicks OK.
         /// </summary>
         private static void AnswerOptions()
@@ -137,7 +118,7 @@ namespace ImageGrabberII.Tests
                 AnswerOptions();
                 Priv.Click(f, "btnOptions_Click");
                 changed = Priv.Get<ScrollablePic>(f, "picPreview").Image.Size;
-                AnswerFileDialog(file);
+                Dialogs.AnswerFileDialog(file);
                 Priv.Click(f, "btnSave_Click");
             });
             Priv.Click(main, "mnuSave_Click");

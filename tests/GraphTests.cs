@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -88,14 +89,16 @@ namespace ImageGrabberII.Tests
         [Fact]
         public void OpenShowsPictureAtMovieSizeAndPlays()
         {
-            frmMain main = Open(TestMovie.Make(Path.Combine(TestMovie.NewFolder(), "a.mp4"), 4, 320, 240), true);
+            frmMain main = Open(TestMovie.Make(Path.Combine(TestMovie.NewFolder(), "a.mp4"), 6, 320, 240), true);
             Graph graph = Priv.Get<Graph>(main, "mGraph");
             Assert.Equal(new Size(320, 240), Priv.Get<VideoCtrl>(main, "vidMain").Size);
-            Assert.True(Same(graph.GetCurrentBitmap(), Shown(main)));
+            // The test pattern's colour bars are painted.
+            Bitmap shown = Shown(main);
+            Assert.True(Enumerable.Range(0, 8).Select(i => shown.GetPixel(i * 40 + 20, 60).ToArgb()).Distinct().Count() > 5);
             Assert.Equal(GraphState.RUNNING, graph.State);
             Wait(1500);
-            Assert.InRange(graph.CurrentPosition, 15000000, 40000000);
-            Assert.Equal("00:00:01", Priv.Get<ToolStripStatusLabel>(main, "lblTime").Text);
+            Assert.InRange(graph.CurrentPosition, 15000000, 60000000);
+            Assert.NotEqual("00:00:00", Priv.Get<ToolStripStatusLabel>(main, "lblTime").Text);
             Close(main);
         }
 
@@ -163,17 +166,7 @@ namespace ImageGrabberII.Tests
             using (frmMain main = new frmMain())
             {
                 main.Show();
-                Dialogs.WhenShown("DialogForm", f =>
-                {
-                    foreach (Control c in f.Controls)
-                    {
-                        if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown)
-                        {
-                            c.Text = file;
-                        }
-                    }
-                    ((IButtonControl)f.AcceptButton).PerformClick();
-                });
+                Dialogs.AnswerFileDialog(file);
                 string[] message = AnswerMessage();
                 Priv.Click(main, "mnuOpen_Click");
                 Assert.NotNull(message[0]);

@@ -77,7 +77,7 @@ namespace ImageGrabberII.Tests
     /// </summary>
     internal static class Dialogs
     {
-        public static void WhenShown(string typeName, Action<Form> act)
+        public static Timer WhenShown(string typeName, Action<Form> act)
         {
             Timer t = new Timer();
             t.Interval = 50;
@@ -95,6 +95,26 @@ namespace ImageGrabberII.Tests
                 }
             };
             t.Start();
+            return t;
+        }
+
+        /// <summary>
+        /// Answers Mono's file dialog (its form is a DialogForm): types the file name and presses its accept button.
+        /// </summary>
+        public static void AnswerFileDialog(string file)
+        {
+            WhenShown("DialogForm", f =>
+            {
+                foreach (Control c in f.Controls)
+                {
+                    ComboBox box = c as ComboBox;
+                    if (box != null && box.DropDownStyle == ComboBoxStyle.DropDown)
+                    {
+                        box.Text = file;
+                    }
+                }
+                ((IButtonControl)f.AcceptButton).PerformClick();
+            });
         }
     }
 }

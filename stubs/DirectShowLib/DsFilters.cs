@@ -113,10 +113,7 @@ namespace DirectShowLib
         public void StartStream(int Index)
         {
             EndStream();
-            ProcessStartInfo Info = new ProcessStartInfo("ffmpeg", DecodeArguments(Index, ""));
-            Info.UseShellExecute = false;
-            Info.RedirectStandardOutput = true;
-            mStream = Process.Start(Info);
+            mStream = Start("ffmpeg", DecodeArguments(Index, ""));
             StreamIndex = Index;
         }
 
@@ -156,14 +153,22 @@ namespace DirectShowLib
         }
 
         /// <summary>
-        /// Runs ffprobe or ffmpeg and returns what it wrote to standard output.
+        /// Starts ffprobe or ffmpeg with its standard output to read.
         /// </summary>
-        private static byte[] Tool(string Name, string Arguments, out int ExitCode)
+        private static Process Start(string Name, string Arguments)
         {
             ProcessStartInfo Info = new ProcessStartInfo(Name, Arguments);
             Info.UseShellExecute = false;
             Info.RedirectStandardOutput = true;
-            using (Process p = Process.Start(Info))
+            return Process.Start(Info);
+        }
+
+        /// <summary>
+        /// Runs ffprobe or ffmpeg and returns what it wrote to standard output.
+        /// </summary>
+        private static byte[] Tool(string Name, string Arguments, out int ExitCode)
+        {
+            using (Process p = Start(Name, Arguments))
             {
                 MemoryStream Output = new MemoryStream();
                 p.StandardOutput.BaseStream.CopyTo(Output);
