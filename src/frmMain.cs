@@ -285,7 +285,7 @@ namespace ImageGrabberII
 				Folder = Path.Combine(Folder,"VIDEO_TS");
 			}
 			FileInfo Title = null;
-			foreach(FileInfo Vob in new DirectoryInfo(Folder).GetFiles("*.VOB"))
+			foreach(FileInfo Vob in Directory.Exists(Folder) ? new DirectoryInfo(Folder).GetFiles("*.VOB") : new FileInfo[0])
 			{
 				if(Title == null || Vob.Length > Title.Length)
 				{

@@ -204,6 +204,15 @@ namespace ImageGrabberII.Tests
                 Assert.InRange(graph.Duration, 25000000, 35000000);
                 Button(main, "btnGrabOne");
                 Assert.Equal(new Size(160, 120), Priv.Get<ThumbnailCtrl>(main, "thumbnailCtrl1").Screenshot(0).Size);
+
+                // OK with no folder chosen tells there is no title and keeps the movie and its frame.
+                folder.SelectedPath = "";
+                Dialogs.WhenShown("DialogForm", f => ((IButtonControl)f.AcceptButton).PerformClick());
+                message = AnswerMessage();
+                Assert.False(main.OpenDVD());
+                Assert.NotNull(message[0]);
+                Assert.Same(graph, Priv.Get<Graph>(main, "mGraph"));
+                Assert.Equal(1, Priv.Get<ThumbnailCtrl>(main, "thumbnailCtrl1").Count);
                 Close(main);
             }
         }
