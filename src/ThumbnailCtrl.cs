@@ -177,6 +177,7 @@ namespace ImageGrabberII {
             Graphics g = Graphics.FromImage(tmp);
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.DrawImage(bmp, new Rectangle(0, 0, mThumbWidth, mThumbHeight));
+            g.Dispose();
 
             ThumbInfo i = new ThumbInfo(bmp, tmp, Label, Time);
 
@@ -186,9 +187,9 @@ namespace ImageGrabberII {
                 mInfo.Add(i);
             } else {
                 mInfo.Insert(mSelection, i);
-                // Inserting before the cut item shifts it down one slot, so the index is moved to
-                // keep pointing at the same entry; the selection follows the item it was on.
-                if (mSelection < mCutIndex) {
+                // Inserting before or at the cut item shifts it down one slot, so the index is moved
+                // to keep pointing at the same entry; the selection follows the item it was on.
+                if (mSelection <= mCutIndex) {
                     mCutIndex++;
                 }
                 mSelection++;
@@ -233,7 +234,9 @@ namespace ImageGrabberII {
             // the empty OnPaintBackground this avoids flicker.
             Bitmap tmp = new Bitmap(ClientRect.Width, ClientRectangle.Height);
             Graphics g = Graphics.FromImage(tmp);
-            g.FillRectangle(new SolidBrush(BackColor), ClientRectangle);
+            using (Brush back = new SolidBrush(BackColor)) {
+                g.FillRectangle(back, ClientRectangle);
+            }
 
             if (mThumbs != null) {
                 // The composite is drawn at (mGap, mGap) and shifted up by whole rows, so row n
@@ -243,15 +246,20 @@ namespace ImageGrabberII {
                 g.DrawImageUnscaled(mThumbs, mGap, mGap);
 
                 //overlay
-                g.FillRectangle(new SolidBrush(Color.FromArgb(100, 0, 0, 0)), 0, mSelection*mThumbStride, mThumbWidth + 2*mGap, mThumbStride);
+                using (Brush dark = new SolidBrush(Color.FromArgb(100, 0, 0, 0))) {
+                    g.FillRectangle(dark, 0, mSelection*mThumbStride, mThumbWidth + 2*mGap, mThumbStride);
+                }
                 // Lightens the row marked by Cut; an index of -1 draws outside the strip.
-                g.FillRectangle(new SolidBrush(Color.FromArgb(100, 255, 255, 255)), 0, mCutIndex*mThumbStride, mThumbWidth + 2*mGap, mThumbStride);
+                using (Brush light = new SolidBrush(Color.FromArgb(100, 255, 255, 255))) {
+                    g.FillRectangle(light, 0, mCutIndex*mThumbStride, mThumbWidth + 2*mGap, mThumbStride);
+                }
 
                 g.ResetTransform();
             }
 
             Rectangle r = new Rectangle(0, 0, vScrollBar1.Left, Height);
             ControlPaint.DrawBorder3D(g, r, Border3DStyle.Sunken);
+            g.Dispose();
             e.Graphics.DrawImageUnscaled(tmp, 0, 0);
             tmp.Dispose();
         }
@@ -387,12 +395,12 @@ namespace ImageGrabberII {
         /// or a label.
         /// </summary>
         public void UpdateThumbsBitmap() {
-            // An empty list leaves mThumbs null, which OnPaint checks before drawing the strip or
-            // the overlays.
+            // The old strip is released first. An empty list leaves mThumbs null, which OnPaint
+            // checks before drawing the strip or the overlays.
+            if (mThumbs != null) {
+                mThumbs.Dispose();
+            }
             if (mInfo.Count == 0) {
-                if (mThumbs != null) {
-                    mThumbs.Dispose();
-                }
                 mThumbs = null;
                 return;
             }
@@ -400,7 +408,9 @@ namespace ImageGrabberII {
             Rectangle r = new Rectangle(0, 0, mThumbWidth, mThumbStride*mInfo.Count);
             mThumbs = new Bitmap(r.Width, r.Height);
             Graphics g = Graphics.FromImage(mThumbs);
-            g.FillRectangle(new SolidBrush(BackColor), r);
+            using (Brush back = new SolidBrush(BackColor)) {
+                g.FillRectangle(back, r);
+            }
 
             Brush b = new SolidBrush(Color.Black);
             StringFormat format = new StringFormat();
@@ -414,6 +424,9 @@ namespace ImageGrabberII {
                 g.DrawString(info.mLabel, txtEdit.Font, b, textRect, format);
                 textRect.Offset(0, mThumbStride);
             }
+            g.Dispose();
+            b.Dispose();
+            format.Dispose();
 
             Invalidate();
         }

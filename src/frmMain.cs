@@ -122,7 +122,8 @@ namespace ImageGrabberII
 			double Jump = (double)mGraph.Duration/(n+1);
 			// The bar runs from 0 to n and is set to t+1 after each frame, ending at n.
 			InitProgress("Capturing...",0,n);
-			for(int t = 0;t<n ;t++)
+			// A Close between frames (see DoEvents below) ends the loop.
+			for(int t = 0;t<n && mGraph != null;t++)
 			{
 				long lTime = (long)((t+1)*Jump);
 				mGraph.Seek(lTime);
@@ -135,7 +136,10 @@ namespace ImageGrabberII
 				// handlers can also run between frames.
 				Application.DoEvents();
 			}
-			mGraph.FinishGrabbing();
+			if(mGraph != null)
+			{
+				mGraph.FinishGrabbing();
+			}
 			EndProgress();
 		}
 
@@ -195,6 +199,7 @@ namespace ImageGrabberII
 				// label.
 				Thumbnailer t = new Thumbnailer(mGraph.Info,thumbnailCtrl1.Screenshot(n),thumbnailCtrl1.Label(n));
 				t.Save(File);
+				t.Dispose();
 				
 				prgProgress.Value = n+1;
 				
@@ -1015,19 +1020,15 @@ namespace ImageGrabberII
 		/// <param name="e"></param>
 		private void volumeCtrl1_PosChanged(object sender, System.EventArgs e)
 		{
+			GeneralSettings.Volume = volumeCtrl1.Pos;
 			if(mGraph == null)
 			{
 				return;
 			}
-			GeneralSettings.Volume = volumeCtrl1.Pos;
 			mGraph.Volume = 2*volumeCtrl1.Pos;
 		}
 		private void toolMute_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
-			if(mGraph == null)
-			{
-				return;
-			}
 			GeneralSettings.Mute = btnMute.Pushed;
 			// Image 1 is the muted icon and image 0 the unmuted one, as in the image list keys.
 			if(btnMute.Pushed)
@@ -1037,6 +1038,10 @@ namespace ImageGrabberII
 			else
 			{
 				btnMute.ImageIndex = 0;
+			}
+			if(mGraph == null)
+			{
+				return;
 			}
 			mGraph.Mute = btnMute.Pushed;
 		}
@@ -1121,7 +1126,12 @@ namespace ImageGrabberII
 				// Exactly one movie is opened directly. Any other count goes to the batch dialog.
 				if(mFiles.Count == 1)
 				{
-					OpenMovie((string)mFiles[0]);
+					CloseMovie();
+					// As with File > Open, a movie the user kept open on the prompt stays.
+					if(mGraph == null)
+					{
+						OpenMovie((string)mFiles[0]);
+					}
 				}
 				else
 				{

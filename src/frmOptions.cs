@@ -88,6 +88,7 @@ namespace ImageGrabberII
             else
             {
                 // Cancelling the file dialog also clears the background image.
+                lblBackground.Text = "";
                 mOptions.BackgroundImage = "";
             }
             mChanged = true;
@@ -96,9 +97,10 @@ namespace ImageGrabberII
         private void btnDefaults_Click(object sender, EventArgs e)
         {
             // SetDefaults overwrites mOptions in place. ReadValues then refreshes the controls
-            // with handlers suppressed.
+            // with handlers suppressed, so the change is marked here for FormClosing.
             mOptions.SetDefaults();
             ReadValues();
+            mChanged = true;
         }
 
         private void btnOK_Click(object sender, EventArgs e)
@@ -112,13 +114,13 @@ namespace ImageGrabberII
 
         private void chkDetails_CheckedChanged(object sender, EventArgs e)
         {
-            if (eventsDisabled == true) return;
-
-            // Controls that only apply to the details block follow the checkbox.
+            // Controls that only apply to the details block follow the checkbox, also while
+            // ReadValues sets it.
             lstDetailPosition.Enabled = chkDetails.Checked;
             btnDetailFont.Enabled = chkDetails.Checked;
             btnLegend.Enabled = chkDetails.Checked;
             txtDetails.Enabled = chkDetails.Checked;
+            if (eventsDisabled == true) return;
 
             mOptions.Details = chkDetails.Checked;     
             mChanged = true;
@@ -126,12 +128,12 @@ namespace ImageGrabberII
 
         private void chkDropShadow_CheckedChanged(object sender, EventArgs e)
         {
-            if (eventsDisabled == true) return;
-
-            // The shadow settings are only editable while the drop shadow is on.
+            // The shadow settings are only editable while the drop shadow is on, also while
+            // ReadValues sets it.
             numOffsetX.Enabled = chkDropShadow.Checked;
             numOffsetY.Enabled = chkDropShadow.Checked;
             numIntensity.Enabled = chkDropShadow.Checked;
+            if (eventsDisabled == true) return;
 
             mOptions.DropShadow = chkDropShadow.Checked;
             mChanged = true;

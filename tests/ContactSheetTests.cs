@@ -118,6 +118,16 @@ namespace ImageGrabberII.Tests
                 AnswerOptions();
                 Priv.Click(f, "btnOptions_Click");
                 changed = Priv.Get<ScrollablePic>(f, "picPreview").Image.Size;
+                // Defaults, then Cancel and Yes to discarding, keeps the options as they were.
+                Timer discard = null;
+                Dialogs.WhenShown("frmOptions", o =>
+                {
+                    discard = Dialogs.WhenShown("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+                    Priv.Click(o, "btnDefaults_Click");
+                    Priv.Click(o, "btnCancel_Click");
+                });
+                Priv.Click(f, "btnOptions_Click");
+                discard.Dispose();
                 Dialogs.AnswerFileDialog(file);
                 Priv.Click(f, "btnSave_Click");
             });

@@ -155,6 +155,16 @@ namespace ImageGrabberII.Tests
             Priv.Click(thumbs, "gotoFrameToolStripMenuItem_Click");
             Assert.Equal((long)(graph.Duration / 5.0 * 2), graph.CurrentPosition);
             Assert.True(Same(thumbs.Screenshot(1), Shown(main)));
+
+            // Close between two frames ends the grab.
+            Dialogs.WhenShown("frmMain", f =>
+            {
+                Dialogs.WhenShown("MessageBoxForm", m => m.DialogResult = DialogResult.Yes);
+                Priv.Click(f, "mnuClose_Click");
+            });
+            main.GrabScreenshots(3);
+            Assert.Null(Priv.Get<Graph>(main, "mGraph"));
+            Assert.Equal(0, thumbs.Count);
             Close(main);
         }
 

@@ -37,6 +37,7 @@ namespace ImageGrabberII.Tests
                 main.GrabScreenshots(3);
                 Assert.Equal("Count: 3", Priv.Get<ToolStripStatusLabel>(main, "lblCount").Text);
                 Assert.True(Priv.Get<MenuItem>(main, "mnuSave").Enabled);
+                Bitmap strip = Priv.Get<Bitmap>(thumbs, "mThumbs");
 
                 // A click on a caption edits it; Return keeps the text.
                 Mouse(thumbs, "ThumbnailCtrl_MouseDown", MouseButtons.Left, 1, true);
@@ -45,6 +46,8 @@ namespace ImageGrabberII.Tests
                 edit.Text = "Intro";
                 Priv.Call(thumbs, "txtEdit_KeyDown", edit, new KeyEventArgs(Keys.Return));
                 Assert.Equal("Intro", thumbs.Label(1));
+                // Rebuilding the strip lets the old one go.
+                Assert.Throws<ArgumentException>(() => strip.Width);
 
                 // A double-click on a frame goes to it.
                 Priv.Call(main, "barMain_ButtonClick", null, new ToolBarButtonClickEventArgs(Priv.Get<ToolBarButton>(main, "btnPause")));
@@ -83,6 +86,15 @@ namespace ImageGrabberII.Tests
 
                 Priv.Click(thumbs, "mnuSort_Click");
                 Assert.Equal(new object[] { "A", "B", "C", "D" }, thumbs.Labels.ToArray());
+
+                // A frame added in front of the cut one leaves the cut on it.
+                Mouse(thumbs, "ThumbnailCtrl_MouseDown", MouseButtons.Left, 1, false);
+                Priv.Click(thumbs, "cutToolStripMenuItem_Click");
+                Mouse(thumbs, "ThumbnailCtrl_MouseDown", MouseButtons.Left, 1, false);
+                thumbs.AddBitmap(new Bitmap(32, 24), "E", 4);
+                Mouse(thumbs, "ThumbnailCtrl_MouseDown", MouseButtons.Left, 4, false);
+                Priv.Click(thumbs, "pasteToolStripMenuItem_Click");
+                Assert.Equal(new object[] { "A", "E", "C", "B", "D" }, thumbs.Labels.ToArray());
                 thumbs.Clear();
                 main.Close();
             }
@@ -144,8 +156,10 @@ namespace ImageGrabberII.Tests
                 Dialogs.WhenShown("MessageBoxForm", no);
                 Priv.Click(main, "mnuOpen_Click");
                 Dialogs.WhenShown("MessageBoxForm", no);
+                Drop(main, other);
+                Dialogs.WhenShown("MessageBoxForm", no);
                 main.Close();
-                Assert.Equal(3, asked);
+                Assert.Equal(4, asked);
                 Assert.True(main.Visible);
                 Assert.Same(graph, Priv.Get<Graph>(main, "mGraph"));
                 Assert.Equal(2, thumbs.Count);
@@ -155,7 +169,7 @@ namespace ImageGrabberII.Tests
                 Timer watch = Dialogs.WhenShown("MessageBoxForm", no);
                 Priv.Click(main, "mnuClose_Click");
                 watch.Dispose();
-                Assert.Equal(3, asked);
+                Assert.Equal(4, asked);
                 Assert.Null(Priv.Get<Graph>(main, "mGraph"));
                 main.Close();
             }

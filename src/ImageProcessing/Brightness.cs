@@ -19,6 +19,9 @@ namespace ImageGrabberII.ImageProcessing {
 		}
 
 		void SetAdjust() {
+			// A new filter each time, so a clone, which starts out sharing the original's, leaves
+			// the original's ranges alone.
+			baseFilter = new HSLLinear();
 			double Adjust = (double)Properties["Adjust"];
 			Adjust = Math.Max(-1, Math.Min(1, Adjust));
 			// The clamped value is written back, so getProperty returns it.
