@@ -106,6 +106,9 @@ namespace ImageGrabberII.Tests
             new Options().SaveOptions();
             string folder = TestMovie.NewFolder();
             string file = Path.Combine(folder, "sheet.jpg");
+            // With no folder saved Mono's save dialog starts on the Desktop, and where that is missing
+            // it shows a message that nothing answers here.
+            GeneralSettings.SaveFile = Path.GetTempPath();
             frmMain main = new frmMain();
             main.Show();
             main.OpenMovie(TestMovie.Make(Path.Combine(folder, "a.avi"), 4, 160, 120), true);
