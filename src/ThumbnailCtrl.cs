@@ -75,13 +75,13 @@ namespace ImageGrabberII {
         private Bitmap mThumbs;
 
         #endregion
-        private MenuItem deleteToolStripMenuItem;
-        private MenuItem toolStripMenuItem1;
-        private MenuItem cutToolStripMenuItem;
-        private MenuItem pasteToolStripMenuItem;
-        private MenuItem deleteAllToolStripMenuItem;
-        private MenuItem gotoFrameToolStripMenuItem;
-        private ContextMenu contextMenuStrip1;
+        private MenuItem mnuDelete;
+        private MenuItem mnuSeparator;
+        private MenuItem mnuCut;
+        private MenuItem mnuPaste;
+        private MenuItem mnuDeleteAll;
+        private MenuItem mnuGotoFrame;
+        private ContextMenu mnuContext;
         private MenuItem mnuSort;
 
         #region Protected members
@@ -287,13 +287,13 @@ namespace ImageGrabberII {
         private void InitializeComponent() {
             this.vScrollBar1 = new VScrollBar();
             this.txtEdit = new TextBox();
-            this.contextMenuStrip1 = new ContextMenu();
-            this.gotoFrameToolStripMenuItem = new MenuItem();
-            this.toolStripMenuItem1 = new MenuItem();
-            this.cutToolStripMenuItem = new MenuItem();
-            this.pasteToolStripMenuItem = new MenuItem();
-            this.deleteToolStripMenuItem = new MenuItem();
-            this.deleteAllToolStripMenuItem = new MenuItem();
+            this.mnuContext = new ContextMenu();
+            this.mnuGotoFrame = new MenuItem();
+            this.mnuSeparator = new MenuItem();
+            this.mnuCut = new MenuItem();
+            this.mnuPaste = new MenuItem();
+            this.mnuDelete = new MenuItem();
+            this.mnuDeleteAll = new MenuItem();
             this.mnuSort = new MenuItem();
             this.SuspendLayout();
             // 
@@ -323,44 +323,44 @@ namespace ImageGrabberII {
             this.txtEdit.Leave += new EventHandler(txtEdit_Leave);
             this.txtEdit.KeyDown += new KeyEventHandler(txtEdit_KeyDown);
             // 
-            // contextMenuStrip1
+            // mnuContext
             // 
-            this.contextMenuStrip1.MenuItems.AddRange(new MenuItem[] { this.gotoFrameToolStripMenuItem, this.mnuSort, this.toolStripMenuItem1, this.cutToolStripMenuItem, this.pasteToolStripMenuItem, this.deleteToolStripMenuItem, this.deleteAllToolStripMenuItem });
+            this.mnuContext.MenuItems.AddRange(new MenuItem[] { this.mnuGotoFrame, this.mnuSort, this.mnuSeparator, this.mnuCut, this.mnuPaste, this.mnuDelete, this.mnuDeleteAll });
             // 
-            // gotoFrameToolStripMenuItem
+            // mnuGotoFrame
             // 
-            this.gotoFrameToolStripMenuItem.Index = 0;
-            this.gotoFrameToolStripMenuItem.Text = "Goto Frame";
-            this.gotoFrameToolStripMenuItem.Click += new EventHandler(this.gotoFrameToolStripMenuItem_Click);
+            this.mnuGotoFrame.Index = 0;
+            this.mnuGotoFrame.Text = "Goto Frame";
+            this.mnuGotoFrame.Click += new EventHandler(this.mnuGotoFrame_Click);
             // 
-            // toolStripMenuItem1
+            // mnuSeparator
             // 
-            this.toolStripMenuItem1.Index = 2;
-            this.toolStripMenuItem1.Text = "-";
+            this.mnuSeparator.Index = 2;
+            this.mnuSeparator.Text = "-";
             // 
-            // cutToolStripMenuItem
+            // mnuCut
             // 
-            this.cutToolStripMenuItem.Index = 3;
-            this.cutToolStripMenuItem.Text = "Cut";
-            this.cutToolStripMenuItem.Click += new EventHandler(this.cutToolStripMenuItem_Click);
+            this.mnuCut.Index = 3;
+            this.mnuCut.Text = "Cut";
+            this.mnuCut.Click += new EventHandler(this.mnuCut_Click);
             // 
-            // pasteToolStripMenuItem
+            // mnuPaste
             // 
-            this.pasteToolStripMenuItem.Index = 4;
-            this.pasteToolStripMenuItem.Text = "Paste";
-            this.pasteToolStripMenuItem.Click += new EventHandler(this.pasteToolStripMenuItem_Click);
+            this.mnuPaste.Index = 4;
+            this.mnuPaste.Text = "Paste";
+            this.mnuPaste.Click += new EventHandler(this.mnuPaste_Click);
             // 
-            // deleteToolStripMenuItem
+            // mnuDelete
             // 
-            this.deleteToolStripMenuItem.Index = 5;
-            this.deleteToolStripMenuItem.Text = "Delete";
-            this.deleteToolStripMenuItem.Click += new EventHandler(this.deleteToolStripMenuItem_Click);
+            this.mnuDelete.Index = 5;
+            this.mnuDelete.Text = "Delete";
+            this.mnuDelete.Click += new EventHandler(this.mnuDelete_Click);
             // 
-            // deleteAllToolStripMenuItem
+            // mnuDeleteAll
             // 
-            this.deleteAllToolStripMenuItem.Index = 6;
-            this.deleteAllToolStripMenuItem.Text = "Delete All";
-            this.deleteAllToolStripMenuItem.Click += new EventHandler(this.deleteAllToolStripMenuItem_Click);
+            this.mnuDeleteAll.Index = 6;
+            this.mnuDeleteAll.Text = "Delete All";
+            this.mnuDeleteAll.Click += new EventHandler(this.mnuDeleteAll_Click);
             // 
             // mnuSort
             // 
@@ -464,7 +464,7 @@ namespace ImageGrabberII {
 
         private void UpdateScrollBar() {
             // LargeChange is the number of whole rows that fit in the control's height.
-            vScrollBar1.LargeChange = (int) (Math.Floor((float) Height/(float) mThumbStride));
+            vScrollBar1.LargeChange = (int) Math.Floor((float) Height/mThumbStride);
             // The scroll value counts rows rather than pixels, so the maximum is the last item
             // index.
             vScrollBar1.Maximum = Math.Max(0, mInfo.Count - 1);
@@ -474,7 +474,7 @@ namespace ImageGrabberII {
         private void UpdateMouseCursor(int Y) {
             // Converts a client Y into a visible row number; Math.Floor keeps Y values above the
             // first gap at -1 instead of truncating them to row 0.
-            int itemNo = (int) (Math.Floor((float) (Y - mGap)/(float) mThumbStride));
+            int itemNo = (int) Math.Floor((float) (Y - mGap)/mThumbStride);
             mOverIndex = vScrollBar1.Value + itemNo;
             Cursor = Cursors.Default;
             if (mOverIndex >= mInfo.Count || mOverIndex < 0) {
@@ -536,12 +536,12 @@ namespace ImageGrabberII {
             // The menu opens only over a selected row, and Paste is enabled only while a cut is
             // pending.
             if (mSelection != -1 && e.Button == MouseButtons.Right) {
-                pasteToolStripMenuItem.Enabled = (mCutIndex != -1);
-                this.contextMenuStrip1.Show(this, e.Location);
+                mnuPaste.Enabled = (mCutIndex != -1);
+                this.mnuContext.Show(this, e.Location);
             }
         }
 
-        private void deleteToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void mnuDelete_Click(object sender, EventArgs e) {
             DeleteSelection();
         }
 
@@ -559,7 +559,7 @@ namespace ImageGrabberII {
             UpdateScrollBar();
         }
 
-        private void cutToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void mnuCut_Click(object sender, EventArgs e) {
             // Cut only marks the row; it stays in place until Paste moves it in front of the row
             // selected at that time.
             mCutIndex = mSelection;
@@ -567,7 +567,7 @@ namespace ImageGrabberII {
             Invalidate();
         }
 
-        private void pasteToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void mnuPaste_Click(object sender, EventArgs e) {
             // Removing first shifts later indices down by one, so a selection below the cut item
             // moves up with them and the item lands in front of the highlighted row.
             ThumbInfo i = (ThumbInfo) mInfo[mCutIndex];
@@ -582,7 +582,7 @@ namespace ImageGrabberII {
             UpdateScrollBar();
         }
 
-        private void deleteAllToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void mnuDeleteAll_Click(object sender, EventArgs e) {
             Clear();
         }
 
@@ -597,7 +597,7 @@ namespace ImageGrabberII {
             HideEditText();
         }
 
-        private void gotoFrameToolStripMenuItem_Click(object sender, EventArgs e) {
+        private void mnuGotoFrame_Click(object sender, EventArgs e) {
             ThumbInfo i = (ThumbInfo) mInfo[mSelection];
             OnGotoClicked(i.mTime);
         }

@@ -152,7 +152,7 @@ namespace ImageGrabberII.Tests
             Assert.Equal(GraphState.PAUSED, graph.State);
 
             typeof(ThumbnailCtrl).GetField("mSelection", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(thumbs, 1);
-            Priv.Click(thumbs, "gotoFrameToolStripMenuItem_Click");
+            Priv.Click(thumbs, "mnuGotoFrame_Click");
             Assert.Equal((long)(graph.Duration / 5.0 * 2), graph.CurrentPosition);
             Assert.True(Same(thumbs.Screenshot(1), Shown(main)));
 

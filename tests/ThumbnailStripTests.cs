@@ -59,7 +59,7 @@ namespace ImageGrabberII.Tests
                 // The Delete key removes the selected frame, Delete All the rest.
                 Priv.Call(thumbs, "ThumbnailCtrl_KeyUp", thumbs, new KeyEventArgs(Keys.Delete));
                 Assert.Equal(new object[] { "00:00:01", "Intro" }, thumbs.Labels.ToArray());
-                Priv.Click(thumbs, "deleteAllToolStripMenuItem_Click");
+                Priv.Click(thumbs, "mnuDeleteAll_Click");
                 Assert.Equal("Count: 0", Priv.Get<ToolStripStatusLabel>(main, "lblCount").Text);
                 Assert.False(Priv.Get<MenuItem>(main, "mnuSaveAll").Enabled);
                 main.Close();
@@ -79,9 +79,9 @@ namespace ImageGrabberII.Tests
                     thumbs.AddBitmap(new Bitmap(32, 24), "ABCD".Substring(n, 1), n);
                 }
                 Mouse(thumbs, "ThumbnailCtrl_MouseDown", MouseButtons.Left, 0, false);
-                Priv.Click(thumbs, "cutToolStripMenuItem_Click");
+                Priv.Click(thumbs, "mnuCut_Click");
                 Mouse(thumbs, "ThumbnailCtrl_MouseDown", MouseButtons.Left, 3, false);
-                Priv.Click(thumbs, "pasteToolStripMenuItem_Click");
+                Priv.Click(thumbs, "mnuPaste_Click");
                 Assert.Equal(new object[] { "B", "C", "A", "D" }, thumbs.Labels.ToArray());
 
                 Priv.Click(thumbs, "mnuSort_Click");
@@ -89,11 +89,11 @@ namespace ImageGrabberII.Tests
 
                 // A frame added in front of the cut one leaves the cut on it.
                 Mouse(thumbs, "ThumbnailCtrl_MouseDown", MouseButtons.Left, 1, false);
-                Priv.Click(thumbs, "cutToolStripMenuItem_Click");
+                Priv.Click(thumbs, "mnuCut_Click");
                 Mouse(thumbs, "ThumbnailCtrl_MouseDown", MouseButtons.Left, 1, false);
                 thumbs.AddBitmap(new Bitmap(32, 24), "E", 4);
                 Mouse(thumbs, "ThumbnailCtrl_MouseDown", MouseButtons.Left, 4, false);
-                Priv.Click(thumbs, "pasteToolStripMenuItem_Click");
+                Priv.Click(thumbs, "mnuPaste_Click");
                 Assert.Equal(new object[] { "A", "E", "C", "B", "D" }, thumbs.Labels.ToArray());
                 thumbs.Clear();
                 main.Close();
