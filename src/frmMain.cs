@@ -61,7 +61,7 @@ namespace ImageGrabberII
 		private System.Windows.Forms.FolderBrowserDialog dlgFolder;
 		private System.Windows.Forms.MenuItem mnuInfo;
 		private VideoCtrl vidMain;
-        private System.Windows.Forms.MenuItem menuItem1;
+        private System.Windows.Forms.MenuItem mnuOpenDVD;
         /// <summary>
         /// Required designer variable.
         /// </summary>
@@ -183,15 +183,14 @@ namespace ImageGrabberII
 				// Each character that Windows forbids in file names becomes one underscore, so the
 				// label "00:01:30" becomes "00_01_30".
 				Label = String.Join("_", Label.Split("\\/\":*?<>|".ToCharArray()));
-				string FileName = Label;
 				string Extension = ".JPG";
-				string File = Path+"\\"+FileName+Extension;
+				string File = Path+"\\"+Label+Extension;
 				int f = 0;
 				// A free name is found by adding a counter. If "00_01_30.JPG" exists,
 				// "00_01_30_0.JPG" is tried next, then "_1", and so on.
 				while (System.IO.File.Exists(File))
 				{
-					File = Path+"\\"+FileName+"_"+f+Extension;
+					File = Path+"\\"+Label+"_"+f+Extension;
 					f++;
 				}
 
@@ -396,10 +395,10 @@ namespace ImageGrabberII
 		/// Save Thumbnail
 		/// </summary>
 		/// <param name="FileName">Filename to save as</param>
-		/// <param name="mOptions">Options for the thumbnail</param>
-		public void  Save(string FileName,Options mOptions)
+		/// <param name="Options">Options for the thumbnail</param>
+		public void  Save(string FileName,Options Options)
 		{
-			Thumbnailer t = new Thumbnailer(mGraph.Info,mOptions,thumbnailCtrl1.Screenshots,thumbnailCtrl1.Labels,InterpolationMode.HighQualityBicubic);
+			Thumbnailer t = new Thumbnailer(mGraph.Info,Options,thumbnailCtrl1.Screenshots,thumbnailCtrl1.Labels,InterpolationMode.HighQualityBicubic);
 			t.Save(FileName);
 			// The thumbnailer is disposed and a collection is forced, so memory held by the sheet
 			// is reclaimed at once.
@@ -435,7 +434,7 @@ namespace ImageGrabberII
             this.mnuMain = new System.Windows.Forms.MainMenu(this.components);
             this.mnuFile = new System.Windows.Forms.MenuItem();
             this.mnuOpen = new System.Windows.Forms.MenuItem();
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
+            this.mnuOpenDVD = new System.Windows.Forms.MenuItem();
             this.mnuInfo = new System.Windows.Forms.MenuItem();
             this.mnuBatch = new System.Windows.Forms.MenuItem();
             this.mnuSeperator1 = new System.Windows.Forms.MenuItem();
@@ -491,7 +490,7 @@ namespace ImageGrabberII
             this.mnuFile.Index = 0;
             this.mnuFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
             this.mnuOpen,
-            this.menuItem1,
+            this.mnuOpenDVD,
             this.mnuInfo,
             this.mnuBatch,
             this.mnuSeperator1,
@@ -510,11 +509,11 @@ namespace ImageGrabberII
             this.mnuOpen.Text = "&Open File...";
             this.mnuOpen.Click += new System.EventHandler(this.mnuOpen_Click);
             // 
-            // menuItem1
+            // mnuOpenDVD
             // 
-            this.menuItem1.Index = 1;
-            this.menuItem1.Text = "Open &DVD";
-            this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+            this.mnuOpenDVD.Index = 1;
+            this.mnuOpenDVD.Text = "Open &DVD";
+            this.mnuOpenDVD.Click += new System.EventHandler(this.mnuOpenDVD_Click);
             // 
             // mnuInfo
             // 
@@ -855,7 +854,7 @@ namespace ImageGrabberII
             this.Name = "frmMain";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Image Grabber II.NET";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMain_FormClosing);
             this.statusBar1.ResumeLayout(false);
             this.statusBar1.PerformLayout();
             this.ResumeLayout(false);
@@ -878,7 +877,7 @@ namespace ImageGrabberII
 		/// </summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
-		private void Form1_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
+		private void frmMain_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			// Closing is cancelled when the user declines to discard unsaved thumbnails.
 			if(!CanCloseMovie())
@@ -1100,7 +1099,7 @@ namespace ImageGrabberII
 
 		private void vidMain_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 		{
-			ArrayList mFiles = new ArrayList();
+			ArrayList MovieFiles = new ArrayList();
 			if(e.Data.GetDataPresent(DataFormats.FileDrop))
 			{
 				Regex Checker = new Regex(FileTypes);
@@ -1109,7 +1108,7 @@ namespace ImageGrabberII
 				{
 					if(Checker.IsMatch(Files[n]))
 					{
-						mFiles.Add(Files[n]);
+						MovieFiles.Add(Files[n]);
 					}
 					else if(Directory.Exists(Files[n]))
 					{
@@ -1118,25 +1117,25 @@ namespace ImageGrabberII
 						{
 							if(Checker.IsMatch(subFiles[k]))
 							{
-								mFiles.Add(subFiles[k]);
+								MovieFiles.Add(subFiles[k]);
 							}
 						}
 					}
 				}
 				// Exactly one movie is opened directly. Any other count goes to the batch dialog.
-				if(mFiles.Count == 1)
+				if(MovieFiles.Count == 1)
 				{
 					CloseMovie();
 					// As with File > Open, a movie the user kept open on the prompt stays.
 					if(mGraph == null)
 					{
-						OpenMovie((string)mFiles[0]);
+						OpenMovie((string)MovieFiles[0]);
 					}
 				}
 				else
 				{
-					string[] NFiles = new string[mFiles.Count];
-					mFiles.CopyTo(NFiles);
+					string[] NFiles = new string[MovieFiles.Count];
+					MovieFiles.CopyTo(NFiles);
 					OpenBatch(NFiles);
 				}
 			}
@@ -1221,7 +1220,7 @@ namespace ImageGrabberII
 			frmBatch Batch = new frmBatch();
 			Batch.ShowDialog(this);
 		}
-        private void menuItem1_Click(object sender, System.EventArgs e)
+        private void mnuOpenDVD_Click(object sender, System.EventArgs e)
         {
             OpenDVD();
         }
