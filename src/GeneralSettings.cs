@@ -61,14 +61,13 @@ namespace ImageGrabberII
             {
                 try
                 {
-                    int value = 0;
                     // Mute is stored as a DWORD, so any positive number reads as true, while zero
                     // or a negative value reads as false.
-                    return (int)Microsoft.Win32.Registry.GetValue(SettingsKey, "Mute", value) > 0;
+                    return (int)Microsoft.Win32.Registry.GetValue(SettingsKey, "Mute", 0) > 0;
                 }
                 catch
                 {
-                    return false;
+                    return defaultMute;
                 }
             }
             set
@@ -153,15 +152,13 @@ namespace ImageGrabberII
             {
                 try
                 {
-                    int value = 0;
-                    value = 1;
                     // The fallback passed here is 1, so a missing value reads as true, matching
                     // the catch below.
-                    return (int)Microsoft.Win32.Registry.GetValue(SettingsKey, "VMRMode", value) > 0;
+                    return (int)Microsoft.Win32.Registry.GetValue(SettingsKey, "VMRMode", 1) > 0;
                 }
                 catch
                 {
-                    return true;
+                    return defaultUseVMR7;
                 }
             }
             set
@@ -178,14 +175,12 @@ namespace ImageGrabberII
             {
                 try
                 {
-                    int value = 0;
-                    value = 1;
                     // This defaults to true, the same way VMRMode does.
-                    return (int)Microsoft.Win32.Registry.GetValue(SettingsKey, "PlayMoviesOpened", value) > 0;
+                    return (int)Microsoft.Win32.Registry.GetValue(SettingsKey, "PlayMoviesOpened", 1) > 0;
                 }
                 catch
                 {
-                    return true;
+                    return defaultPlayMoviesWhenOpened;
                 }
             }
             set
