@@ -14,7 +14,7 @@ namespace ImageGrabberII
     public frmBatch()
     {
       this.InitializeComponent();
-      this.MainParent = (frmMain) (this.ParentForm);
+      this.MainParent = (frmMain)this.ParentForm;
       lblDirectory.Text = GeneralSettings.SaveFile;
     }
 
@@ -60,7 +60,7 @@ namespace ImageGrabberII
 
     private void btnOptions_Click(object sender, EventArgs e)
     {
-      frmOptions OptionsForm = new frmOptions((Options) (lstFiles.SelectedItems[0].Tag));
+      frmOptions OptionsForm = new frmOptions((Options)lstFiles.SelectedItems[0].Tag);
       OptionsForm.ShowDialog();
     }
 
@@ -78,7 +78,7 @@ namespace ImageGrabberII
     private void btnStart_Click(object sender, EventArgs e)
     {
       this.Hide();
-      frmMain Main = (frmMain) (this.Owner);
+      frmMain Main = (frmMain)this.Owner;
       Main.Focus();
       string SaveDirectory = lblDirectory.Text;
       bool PlayMovieOpened = GeneralSettings.PlayMoviesWhenOpened;
@@ -89,10 +89,9 @@ namespace ImageGrabberII
       {
         string Filename = lstFiles.Items[i].SubItems[1].Text;
         int Tiles = int.Parse(lstFiles.Items[i].SubItems[0].Text);
-        Options Options = (Options) (lstFiles.Items[i].Tag);
-        bool Opened = Main.OpenMovie(Filename, true);
+        Options Options = (Options)lstFiles.Items[i].Tag;
         // A file that fails to open is skipped and no JPEG is written for it.
-        if (Opened == true)
+        if (Main.OpenMovie(Filename, true))
         {
           // The output name uses only the base name. For example, C:\a\clip.avi becomes
           // SaveDirectory\clip.jpg, so inputs with the same base name write to one path.

@@ -305,8 +305,7 @@ namespace ImageGrabberII
         {
             if (mChanged == true)
             {
-                DialogResult lvDR = MessageBox.Show("Options changed. Are you sure, you want to discard the changes?", "Warning!", MessageBoxButtons.YesNo);
-                if (lvDR == DialogResult.Yes)
+                if (MessageBox.Show("Options changed. Are you sure, you want to discard the changes?", "Warning!", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     // Copies into the existing object rather than swapping references, because the
                     // caller holds the same instance that the handlers edited.
